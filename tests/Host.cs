@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+// Engine and script state is static, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Host
+{
+	// A fresh start of the example's build list at scene 0, where UIData wakes, then the named scene.
+	public static void Open(string scene)
+	{
+		UIData._Instance = null;
+		UIData.s_jo = null;
+		RaceManager.fromGamePlay = false;
+		levelSelection.loadlevel = null;
+		Scenes.Register();
+		Application.LoadLevel(0);
+		Engine.Step(0);
+		if (scene != null)
+		{
+			Application.LoadLevel(scene);
+			Engine.Step(0);
+		}
+	}
+
+	public static T Find<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public static int Count(string line)
+	{
+		return Debug.lines.FindAll(l => l == line).Count;
+	}
+
+	public static void Message(GameObject target, string message, string tag, string name = "piece")
+	{
+		GameObject other = Scenes.Obj(name);
+		other.tag = tag;
+		target.SendMessage(message, other.AddComponent<Collider>());
+	}
+}
