@@ -21,7 +21,7 @@ public static class Program
 		Scenes.Play(1);
 		Say("splash: " + Application.loadedLevelName);
 		Scenes.Play(3);
-		Say("scene " + Application.loadedLevel + ", " + Application.loadedLevelName + ", volume " + AudioListener.volume);
+		Say("scene " + Application.loadedLevel + ", " + Application.loadedLevelName + ", volume " + AudioListener.volume + ", music on " + Find<AudioSource>("Music").enabled);
 
 		Find<MenuController>("MenuController").Play();
 		Scenes.Play(1);
@@ -57,7 +57,7 @@ public static class Program
 		Scenes.Play(5);
 		Say("okbtn, 5 s: clock " + race.crntTime.text);
 		race.RaceEnd();
-		Say("RaceEnd: cleared panel " + race.levelclearpanel.activeSelf + ", completed " + PlayerPrefs.GetInt("completed") + ", cash " + PlayerPrefs.GetInt("cash"));
+		Say("RaceEnd: cleared panel " + race.levelclearpanel.activeSelf + ", completed " + PlayerPrefs.GetInt("completed") + ", cash " + PlayerPrefs.GetInt("cash") + ", volume " + AudioListener.volume);
 		race.next();
 		Scenes.Play(1);
 
