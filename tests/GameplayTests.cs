@@ -16,8 +16,7 @@ public class GameplayTests
 
 	static RaceManager Race()
 	{
-		Host.Open("Level1");
-		RaceManager race = Host.Find<RaceManager>("RaceManager");
+		RaceManager race = Host.Race("Level1", 60);
 		race.okbtn();
 		return race;
 	}
@@ -25,7 +24,7 @@ public class GameplayTests
 	[Fact]
 	public void OpponentStopsAfterItsLastLap()
 	{
-		Host.Open("Level1");
+		Host.Race("Level1", 60);
 		GameObject car = GameObject.Find("Opponent0");
 		RCCCarControllerV2 controller = car.GetComponent<RCCCarControllerV2>();
 		controller.maxspeed = 200;

@@ -13,6 +13,7 @@ static class Host
 		UIData.s_jo = null;
 		RaceManager.fromGamePlay = false;
 		levelSelection.loadlevel = null;
+		levelSelection.currentTime = 0;
 		Scenes.Register();
 		Application.LoadLevel(0);
 		Engine.Step(0);
@@ -21,6 +22,17 @@ static class Host
 			Application.LoadLevel(scene);
 			Engine.Step(0);
 		}
+	}
+
+	// A race level as level selection leaves it: the car chosen in the store and the level's seconds.
+	public static RaceManager Race(string level, float seconds, int car = 0)
+	{
+		Open(null);
+		PlayerPrefs.SetInt("SelectedCar", car);
+		levelSelection.currentTime = seconds;
+		Application.LoadLevel(level);
+		Engine.Step(0);
+		return Find<RaceManager>("RaceManager");
 	}
 
 	public static T Find<T>(string name) where T : Component

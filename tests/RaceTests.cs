@@ -3,20 +3,10 @@ using Xunit;
 
 public class RaceTests
 {
-	static RaceManager Race(string level, float seconds, int car = 0)
-	{
-		Host.Open(null);
-		PlayerPrefs.SetInt("SelectedCar", car);
-		levelSelection.currentTime = seconds;
-		Application.LoadLevel(level);
-		Engine.Step(0);
-		return Host.Find<RaceManager>("RaceManager");
-	}
-
 	[Fact]
 	public void RaceRunsOnTheClockAndPaysTheRewardOnClear()
 	{
-		RaceManager race = Race("level1", 90, 1);
+		RaceManager race = Host.Race("level1", 90, 1);
 		Assert.True(race.Cars[1].activeSelf);
 		Assert.False(race.Cars[0].activeSelf);
 		Assert.Equal(0, Time.timeScale);
@@ -43,7 +33,7 @@ public class RaceTests
 	[Fact]
 	public void EscapePausesAndResumesAndTheClockRunningOutFails()
 	{
-		RaceManager race = Race("level1", 2);
+		RaceManager race = Host.Race("level1", 2);
 		Engine.Press(KeyCode.Escape);
 		Engine.Step(0);
 		Assert.False(race.levelpaused.activeSelf);
@@ -70,7 +60,7 @@ public class RaceTests
 	[Fact]
 	public void LastPlaceClearsOnlyTheFirstLevelsAndProgressNeverDrops()
 	{
-		RaceManager race = Race("Level3", 60);
+		RaceManager race = Host.Race("Level3", 60);
 		PlayerPrefs.SetInt("completed", 7);
 		race.RaceEnd();
 		Assert.True(race.levelfailedpanel.activeSelf);
@@ -92,20 +82,20 @@ public class RaceTests
 	[Fact]
 	public void RaceButtonsLeaveForTheirScenes()
 	{
-		Race("level1", 60).home();
+		Host.Race("level1", 60).home();
 		Engine.Step(0);
 		Assert.Equal("mainmenu", Application.loadedLevelName);
 
-		Race("level1", 60).next();
+		Host.Race("level1", 60).next();
 		Engine.Step(0);
 		Assert.Equal("levelselection", Application.loadedLevelName);
 		Assert.False(Host.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
 
-		Race("level1", 60).home1();
+		Host.Race("level1", 60).home1();
 		Engine.Step(0);
 		Assert.True(Host.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
 
-		Race("level1", 60).NextBtn();
+		Host.Race("level1", 60).NextBtn();
 		Engine.Step(0);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);
