@@ -9,11 +9,6 @@ public static class Program
 		System.Console.WriteLine(">> " + line);
 	}
 
-	static T Find<T>(string name) where T : Component
-	{
-		return GameObject.Find(name).GetComponent<T>();
-	}
-
 	public static void Main()
 	{
 		Scenes.Register();
@@ -21,11 +16,11 @@ public static class Program
 		Scenes.Play(1);
 		Say("splash: " + Application.loadedLevelName);
 		Scenes.Play(3);
-		Say("scene " + Application.loadedLevel + ", " + Application.loadedLevelName + ", volume " + AudioListener.volume + ", music on " + Find<AudioSource>("Music").enabled);
+		Say("scene " + Application.loadedLevel + ", " + Application.loadedLevelName + ", volume " + AudioListener.volume + ", music on " + Scenes.Find<AudioSource>("Music").enabled);
 
-		Find<MenuController>("MenuController").Play();
+		Scenes.Find<MenuController>("MenuController").Play();
 		Scenes.Play(1);
-		StoreManager store = Find<StoreManager>("StoreManager");
+		StoreManager store = Scenes.Find<StoreManager>("StoreManager");
 		Say("store: car " + store.index + ", price " + store.priceTxt.text + ", cash " + store.currentCash.text);
 		store.Next();
 		Scenes.Play(1);
@@ -39,7 +34,7 @@ public static class Program
 		store.goNext();
 		Scenes.Play(1);
 
-		levelSelection levels = Find<levelSelection>("LevelSelection");
+		levelSelection levels = Scenes.Find<levelSelection>("LevelSelection");
 		Say(Application.loadedLevelName + ": selected car " + PlayerPrefs.GetInt("SelectedCar"));
 		levels.lvl2();
 		Say("lvl2: locked " + levels.lockbtn.activeSelf + ", level " + (levelSelection.loadlevel ?? "none"));
@@ -51,7 +46,7 @@ public static class Program
 		Say(Application.loadedLevelName + ", time scale " + Time.timeScale);
 		Scenes.Play(4);
 
-		RaceManager race = Find<RaceManager>("RaceManager");
+		RaceManager race = Scenes.Find<RaceManager>("RaceManager");
 		Say(Application.loadedLevelName + ": objective shown " + race.objectvePnl.activeSelf + ", clock " + race.crntTime.text + ", time scale " + Time.timeScale);
 		race.okbtn();
 		Scenes.Play(5);
@@ -61,7 +56,7 @@ public static class Program
 		race.next();
 		Scenes.Play(1);
 
-		levels = Find<levelSelection>("LevelSelection");
+		levels = Scenes.Find<levelSelection>("LevelSelection");
 		levels.lvl2();
 		Say(Application.loadedLevelName + ": lvl2 open " + levels.unlokbtn.activeSelf + ", level " + levelSelection.loadlevel);
 	}

@@ -30,6 +30,11 @@ public static class Scenes
 			Engine.Step(0.5f);
 	}
 
+	public static T Find<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
 	public static GameObject Obj(string name, bool active = true)
 	{
 		GameObject go = new GameObject(name);

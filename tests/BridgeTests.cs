@@ -9,7 +9,7 @@ public class BridgeTests
 	public void RemoveAdsIsAskedForAndStoredOnlyWhenJavaReportsIt()
 	{
 		Host.Open("store");
-		Host.Find<StoreManager>("StoreManager").zhifu();
+		Scenes.Find<StoreManager>("StoreManager").zhifu();
 		Assert.Equal(1, Host.Count(Activity + ".startbuy(removeads)"));
 		Scenes.Play(1);
 		Assert.False(PlayerPrefs.HasKey("ads"));

@@ -32,12 +32,7 @@ static class Host
 		levelSelection.currentTime = seconds;
 		Application.LoadLevel(level);
 		Engine.Step(0);
-		return Find<RaceManager>("RaceManager");
-	}
-
-	public static T Find<T>(string name) where T : Component
-	{
-		return GameObject.Find(name).GetComponent<T>();
+		return Scenes.Find<RaceManager>("RaceManager");
 	}
 
 	public static int Count(string line)

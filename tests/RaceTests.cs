@@ -68,14 +68,14 @@ public class RaceTests
 
 		Application.LoadLevel("Level2");
 		Engine.Step(0);
-		race = Host.Find<RaceManager>("RaceManager");
+		race = Scenes.Find<RaceManager>("RaceManager");
 		race.RaceEnd();
 		Assert.True(race.levelclearpanel.activeSelf);
 		Assert.Equal(7, PlayerPrefs.GetInt("completed"));
 		race.restart();
 		Engine.Step(0);
 		Assert.Equal("Level2", Application.loadedLevelName);
-		Host.Find<RaceManager>("RaceManager").RaceEnd();
+		Scenes.Find<RaceManager>("RaceManager").RaceEnd();
 		Assert.Equal(2000, PlayerPrefs.GetInt("cash"));
 	}
 
@@ -89,11 +89,11 @@ public class RaceTests
 		Host.Race("level1", 60).next();
 		Engine.Step(0);
 		Assert.Equal("levelselection", Application.loadedLevelName);
-		Assert.False(Host.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
+		Assert.False(Scenes.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
 
 		Host.Race("level1", 60).home1();
 		Engine.Step(0);
-		Assert.True(Host.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
+		Assert.True(Scenes.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
 
 		Host.Race("level1", 60).NextBtn();
 		Engine.Step(0);

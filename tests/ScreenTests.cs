@@ -25,7 +25,7 @@ public class ScreenTests
 		AudioListener.volume = 0;
 		Application.LoadLevel("MainMenu");
 		Engine.Step(0);
-		MenuController menu = Host.Find<MenuController>("MenuController");
+		MenuController menu = Scenes.Find<MenuController>("MenuController");
 		Assert.Equal(1, AudioListener.volume);
 		Assert.False(RaceManager.fromGamePlay);
 		Assert.False(menu.Qpanal.activeSelf);
@@ -60,7 +60,7 @@ public class ScreenTests
 	public void SettingsDefaultToOnAndEachButtonFlipsItsKey()
 	{
 		Host.Open("mainmenu");
-		audio settings = Host.Find<MenuController>("MenuController").Settingcanvas.GetComponent<audio>();
+		audio settings = Scenes.Find<MenuController>("MenuController").Settingcanvas.GetComponent<audio>();
 		Assert.Equal("ON", PlayerPrefs.GetString("MusicStatus"));
 		Assert.Equal("ON", PlayerPrefs.GetString("SoundStatus"));
 		Assert.Equal("MusicOn", settings.musicButton.image.sprite.name);
@@ -95,7 +95,7 @@ public class ScreenTests
 	public void StoreCyclesCarsAndSellsOnlyForEnoughCash()
 	{
 		Host.Open("store");
-		StoreManager store = Host.Find<StoreManager>("StoreManager");
+		StoreManager store = Scenes.Find<StoreManager>("StoreManager");
 		PlayerPrefs.SetInt("cash", 30000);
 		Engine.Step(0);
 		Assert.Equal("$30000", store.currentCash.text);
@@ -135,7 +135,7 @@ public class ScreenTests
 
 		Application.LoadLevel("store");
 		Engine.Step(0);
-		store = Host.Find<StoreManager>("StoreManager");
+		store = Scenes.Find<StoreManager>("StoreManager");
 		store.Next();
 		Assert.Equal("$0", store.priceTxt.text);
 		store.goNext();
@@ -148,7 +148,7 @@ public class ScreenTests
 	public void LevelSelectionOpensLevelsByProgress()
 	{
 		Host.Open("levelselection");
-		levelSelection levels = Host.Find<levelSelection>("LevelSelection");
+		levelSelection levels = Scenes.Find<levelSelection>("LevelSelection");
 		Assert.True(levels.LevelSelectionPanel.activeSelf);
 		levels.next();
 		Engine.Step(0);
@@ -184,12 +184,12 @@ public class ScreenTests
 		RaceManager.fromGamePlay = true;
 		Application.LoadLevel("levelselection");
 		Engine.Step(0);
-		Assert.False(Host.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
+		Assert.False(Scenes.Find<levelSelection>("LevelSelection").ModelSelectionPanel.activeSelf);
 		Assert.False(RaceManager.fromGamePlay);
 
 		Application.LoadLevel("levelselection");
 		Engine.Step(0);
-		levelSelection levels = Host.Find<levelSelection>("LevelSelection");
+		levelSelection levels = Scenes.Find<levelSelection>("LevelSelection");
 		Assert.True(levels.ModelSelectionPanel.activeSelf);
 		levels.careermode();
 		Assert.True(levels.LevelSelectionPanel.activeSelf);
