@@ -28,8 +28,7 @@ public class Playerrespawn : MonoBehaviour {
 	public void Respawn()
 	{
  
-		// Index 0 seeds the minimum; the move happens only on the last index, so a one-point array
-		// never moves the car.
+		// Index 0 seeds the minimum; the move happens on the last index.
 		for (int i = 0; i < spawnPoints.Length; i++)
 		{
 			if(i==0)
@@ -47,9 +46,10 @@ public class Playerrespawn : MonoBehaviour {
 
 				}
 
+			}
 
-				if(i == (spawnPoints.Length-1))
-				{
+			if(i == (spawnPoints.Length-1))
+			{
 
 				// Lifted 1 unit so the car is not placed inside the ground.
 				respawnPosition = new Vector3(curentSpawnPoint.transform.position.x,curentSpawnPoint.transform.position.y+1f,curentSpawnPoint.transform.position.z);
@@ -58,8 +58,6 @@ public class Playerrespawn : MonoBehaviour {
                  rotation = Quaternion.Euler (curentSpawnPoint.transform.eulerAngles.x,(curentSpawnPoint.transform.eulerAngles.y-30), curentSpawnPoint.transform.eulerAngles.z);
 
                 playerCar.transform.rotation = rotation;
-
-				}
 
 			}
         

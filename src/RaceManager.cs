@@ -15,7 +15,7 @@ public class RaceManager : MonoBehaviour
 	bool[] opponentLogicBool = new bool[] { true, true, true };
 	public static RaceManager instance = null;
 	/// <summary>
-	/// Starts at 4, the last place; RaceEnd acts only on values 1 to 4.
+	/// The finishing place, 1 to 4: RaceEnd sets it from the opponents that finished first.
 	/// </summary>
 	int position = 4;
 	int overtakes;
@@ -90,7 +90,11 @@ public class RaceManager : MonoBehaviour
 
 	public void RaceEnd ()
 	{
-		
+		position = 1;
+		foreach (GameObject opponent in opponentVehicles) {
+			if (opponent.GetComponent<OpponentScript> ().opponentLap > totalLaps)
+				position++;
+		}
 		// Later levels need a better finish: Level7 and Level8 need first, Level5 and Level6
 		// second, Level3 and Level4 third. Unlisted scene names do nothing.
 		switch (position) {
@@ -198,7 +202,6 @@ public class RaceManager : MonoBehaviour
 	{
 		UIData._Instance.ShowAd ("main");
 		Application.LoadLevel ("Levelselection");	
-		Application.LoadLevel (0);	
 		// timeScale is global and survives the scene load, so the next scene runs unpaused.
 		Time.timeScale = 1;
 	}

@@ -169,7 +169,7 @@ public class UIData : MonoBehaviour
 	//概率
 	public bool Probability(int id)
     {
-		int a = Random.Range(1, 101);
+		int a = Random.Range(0, 100);
 		if (a < id)
 		{
 			return true;

@@ -92,6 +92,7 @@ public class destroyice : MonoBehaviour
             if (newblade.heapcount == 8 && count == 1)
             {
                 percentage.text = "25%";
+                particleaffect.SetActive(false);
                 print ("jordan");
                 icepatch1 = true;
 

@@ -28,14 +28,13 @@ public class passenger_drop : MonoBehaviour
             iscam = false;
         }
 
-        // Civilians are re-shown every frame while the camera is active. The trigger's hide only
-        // holds once Cam_disable has turned the camera off.
+        // Civilians are kept hidden every frame while the camera is active.
         if (cam.activeInHierarchy)
         {
 
             for (int i = 0; i < civil_drop.Length; i++)
             {
-                civil_drop[i].SetActive(true);
+                civil_drop[i].SetActive(false);
             }
 
 

@@ -52,8 +52,8 @@ public class BridgeTests
 		Assert.Throws<System.FormatException>(() => bridge.SwitchPay("on"));
 		Assert.True(UIData.isNewDay());
 		Assert.False(UIData.isNewDay());
-		Assert.True(bridge.Probability(101));
-		Assert.False(bridge.Probability(1));
+		Assert.True(bridge.Probability(100));
+		Assert.False(bridge.Probability(0));
 	}
 
 	[Fact]

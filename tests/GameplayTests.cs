@@ -170,6 +170,7 @@ public class GameplayTests
 		Assert.False(pick.cam.activeSelf);
 
 		Host.Message(drop.gameObject, "OnTriggerEnter", "passenger_drop");
+		Engine.Step(0);
 		Assert.False(drop.pick_point.activeSelf || drop.civil_drop[0].activeSelf);
 		Assert.True(drop.cam.activeSelf);
 		Assert.True(race.levelclearpanel.activeSelf);

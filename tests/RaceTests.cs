@@ -62,9 +62,16 @@ public class RaceTests
 	{
 		RaceManager race = Host.Race("Level3", 60);
 		PlayerPrefs.SetInt("completed", 7);
+		foreach (GameObject car in race.opponentVehicles)
+			Host.Message(car, "OnTriggerEnter", "endingpoint", "3");
 		race.RaceEnd();
 		Assert.True(race.levelfailedpanel.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("cash"));
+
+		race.restart();
+		Engine.Step(0);
+		Scenes.Find<RaceManager>("RaceManager").RaceEnd();
+		Assert.Equal(1000, PlayerPrefs.GetInt("cash"));
 
 		Application.LoadLevel("Level2");
 		Engine.Step(0);
@@ -76,7 +83,7 @@ public class RaceTests
 		Engine.Step(0);
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Scenes.Find<RaceManager>("RaceManager").RaceEnd();
-		Assert.Equal(2000, PlayerPrefs.GetInt("cash"));
+		Assert.Equal(3000, PlayerPrefs.GetInt("cash"));
 	}
 
 	[Fact]
@@ -97,7 +104,7 @@ public class RaceTests
 
 		Host.Race("level1", 60).NextBtn();
 		Engine.Step(0);
-		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal("levelselection", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 	}
 }
