@@ -30,7 +30,7 @@ public class OpponentScript : MonoBehaviour {
 				return;
 			
 			// Checkpoint objects must be named by their number; any other name throws here.
-			opponentCheckPoint = int.Parse(other.gameObject.name.ToString());
+			opponentCheckPoint = int.Parse(other.gameObject.name);
 				
 			// Reaching the last checkpoint counts a lap, e.g. with 10 checkpoints, hitting "10" on
 			// lap 1 sets lap 2, checkpoint 1.

@@ -138,10 +138,10 @@ public class UIData : MonoBehaviour
 
             // Matching uses Contains on a '/'-joined history of long date strings, so the stored
             // string only grows.
-            if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString().ToString()))
+            if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
             {
                 string a = PlayerPrefs.GetString("AllDay");
-                PlayerPrefs.SetString("AllDay", a + '/' + System.DateTime.Now.ToLongDateString().ToString());
+                PlayerPrefs.SetString("AllDay", a + '/' + System.DateTime.Now.ToLongDateString());
                 return true;
 
             }
