@@ -21,8 +21,7 @@ public class moveCamera : MonoBehaviour
 
     void Awake()
     {
-        if (gameObject.activeInHierarchy) { }
-        else { Time.timeScale = 1; }
+        if (!gameObject.activeInHierarchy) { Time.timeScale = 1; }
 
 
 
