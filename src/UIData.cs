@@ -108,11 +108,11 @@ public class UIData : MonoBehaviour
 	/// <summary>
 	/// Called from the Java side by message; b must be an integer string or int.Parse throws.
 	/// </summary>
-	public void SwitchPay(string b)
+	public void SwitchPay(string value)
 	{
-		Switch = int.Parse(b);
+		Switch = int.Parse(value);
 
-		Debug.Log("==========java调用Unity+++++++++==call set ad switchUnity" + b);
+		Debug.Log("==========java调用Unity+++++++++==call set ad switchUnity" + value);
 
 	}
 
@@ -140,8 +140,8 @@ public class UIData : MonoBehaviour
             // string only grows.
             if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
             {
-                string a = PlayerPrefs.GetString("AllDay");
-                PlayerPrefs.SetString("AllDay", a + '/' + System.DateTime.Now.ToLongDateString());
+                string allDay = PlayerPrefs.GetString("AllDay");
+                PlayerPrefs.SetString("AllDay", allDay + '/' + System.DateTime.Now.ToLongDateString());
                 return true;
 
             }
@@ -167,10 +167,10 @@ public class UIData : MonoBehaviour
 	}
 
 	//概率
-	public bool Probability(int id)
+	public bool Probability(int percent)
     {
-		int a = Random.Range(0, 100);
-		if (a < id)
+		int roll = Random.Range(0, 100);
+		if (roll < percent)
 		{
 			return true;
 		}
@@ -181,8 +181,8 @@ public class UIData : MonoBehaviour
 	public void buysuccess(string pid)
     {
 		// Requires an object named StoreManager in the current scene.
-		GameObject a = GameObject.Find("StoreManager");
-		a.GetComponent<StoreManager>().buysuccess(pid);
+		GameObject storeManager = GameObject.Find("StoreManager");
+		storeManager.GetComponent<StoreManager>().buysuccess(pid);
 
     }
 
