@@ -106,7 +106,7 @@ public class UIData : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Called from the Java side by message; b must be an integer string or int.Parse throws.
+	/// Called from the Java side by message; value must be an integer string or int.Parse throws.
 	/// </summary>
 	public void SwitchPay(string value)
 	{
